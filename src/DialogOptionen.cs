@@ -124,8 +124,15 @@ namespace eLearning
 				textBoxRahmen=checkBoxUmranden.Checked;
 
 				// Setting SelectedIndex fires the matching SelectedIndexChanged handler. That
-				// handler rebuilds the pen from the current colour dialog and thickness, after the
-				// pen loaded above.
+				// handler rebuilds the pen from the colour dialog and thickness, so both are set
+				// from the loaded pens first and the saved colour and width are kept.
+				this.colorDialog1.Color = penZeichnen.Color;
+				this.colorDialog2.Color = penTextmarker.Color;
+				this.colorDialog3.Color = penTextBox.Color;
+				// Writes the rounded width through Text rather than Value. Width 2.6 shows as 3.
+				// NumericUpDown keeps the value within its 1..10 range.
+				numericDickeTextBox.Text = ""+java.lang.Math.round(standardWerte.getTextboxPen().Width);
+				numericDickeZeichnen.Text = ""+java.lang.Math.round(standardWerte.getZeichnenPen().Width);
 				this.comboBoxZeichnenTransparenz.SelectedIndex = (standardWerte.getZeichnenTransparenz()/50)-1;
 				this.comboBoxTextmarkerTransparenz.SelectedIndex = (standardWerte.getTextmarkerTransparenz()/50)-1;
 				this.comboBoxTextboxTransparenz.SelectedIndex = (standardWerte.getTextboxTransparenz()/50)-1;
@@ -148,11 +155,6 @@ namespace eLearning
 				comboBoxTextboxTransparenz.SelectedIndex = 2;
 				textBoxRahmen=true;
 			}
-			// Writes the rounded width through Text rather than Value. Width 2.6 shows as 3.
-			// NumericUpDown keeps the value within its 1..10 range.
-			numericDickeTextBox.Text = ""+java.lang.Math.round(standardWerte.getTextboxPen().Width);
-			numericDickeZeichnen.Text = ""+java.lang.Math.round(standardWerte.getZeichnenPen().Width);
-
 			
 
 			// The control assignments above fire their change handlers, which call

@@ -111,6 +111,10 @@ namespace eLearning
 
 		public override void neuZeichnen(Graphics graphics, Annotation annotation)
 		{
+			// mouseUp stores the normalized corners, top-left first.
+			Point start = annotation.getPointAt(0);
+			Point end = annotation.getLastPoint();
+			graphics.DrawRectangle(annotation.getPen(), start.X, start.Y, end.X-start.X, end.Y-start.Y);
 		}
 
 		public virtual void setPanel(Panel panel)
