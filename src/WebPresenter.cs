@@ -80,9 +80,6 @@ namespace eLearning
 			leiste.Controls.Add(werkzeugButton("buttonLaserpointer", "Laserpointer", "Laserpointer"));
 			leiste.Controls.Add(werkzeugButton("buttonLoeschen", "Löschen", "Loeschen"));
 			leiste.Controls.Add(werkzeugButton("buttonBearbeiten", "Bearbeiten", "Bearbeiten"));
-			buttonUndo = button("buttonUndo", "Rückgängig", new EventHandler(buttonUndo_Click));
-			buttonUndo.Visible = false;
-			leiste.Controls.Add(buttonUndo);
 			leiste.Controls.Add(button("buttonOptionen", "Optionen", new EventHandler(buttonOptionen_Click)));
 			textBoxUrl = new TextBox();
 			textBoxUrl.Name = "textBoxUrl";
@@ -93,6 +90,9 @@ namespace eLearning
 			buttonStopp = button("buttonStopp", "Stopp", new EventHandler(buttonStopp_Click));
 			buttonFolie.Enabled = buttonStopp.Enabled = false;
 			leiste.Controls.AddRange(new Control[] {buttonAufnahme, buttonFolie, buttonStopp});
+			buttonUndo = button("buttonUndo", "Rückgängig", new EventHandler(buttonUndo_Click));
+			buttonUndo.Visible = false;
+			leiste.Controls.Add(buttonUndo);
 
 			richTextBox = new RichTextBox();
 			richTextBox.Dock = DockStyle.Fill;
