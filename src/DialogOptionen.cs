@@ -172,6 +172,12 @@ namespace eLearning
 			{
 				components.Dispose();
 			}
+			if( disposing )
+			{
+				graphicsZeichnen.Dispose();
+				graphicsTextmarker.Dispose();
+				graphicsTextBox.Dispose();
+			}
 			base.Dispose( disposing );
 		}
 
@@ -896,7 +902,9 @@ namespace eLearning
 		private void vorschauTextmarker()
 		{
 			this.graphicsTextmarker.Clear(Color.White);
-			this.graphicsTextmarker.DrawString("Hier wird etwas markiert",new Font("Arial",12),new SolidBrush(Color.Black),10,10);
+			using (Font schrift = new Font("Arial",12))
+			using (SolidBrush pinsel = new SolidBrush(Color.Black))
+				this.graphicsTextmarker.DrawString("Hier wird etwas markiert",schrift,pinsel,10,10);
 			// The rectangle covers part of the sample text, drawn first, so the transparency stays
 			// visible over it.
 			this.graphicsTextmarker.FillRectangle(this.penTextmarker.Brush,77,10,120,20);
@@ -978,7 +986,8 @@ namespace eLearning
 			// The text is offset by half the pen width, so a 3-pixel border moves it 2 pixels
 			// right and down. The text colour comes from the font dialog, which has ShowColor
 			// enabled.
-			graphicsTextBox.DrawString("Hier könnte ihr \nKommentar stehen.",font,new SolidBrush(this.fontDialog1.Color),200+java.lang.Math.round(penTextBox.Width/2.0f),this.panelTextBox.Height-(100-java.lang.Math.round(penTextBox.Width/2.0f)));
+			using (SolidBrush pinsel = new SolidBrush(this.fontDialog1.Color))
+				graphicsTextBox.DrawString("Hier könnte ihr \nKommentar stehen.",font,pinsel,200+java.lang.Math.round(penTextBox.Width/2.0f),this.panelTextBox.Height-(100-java.lang.Math.round(penTextBox.Width/2.0f)));
 		} //method vorschauTextBox
 
 

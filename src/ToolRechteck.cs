@@ -73,6 +73,9 @@ namespace eLearning
 			this.graphics = graphics;
 			initTime = DateTime.Now;
 			start = new Point(e.X, e.Y);
+			// A click without a move keeps the press point as both corners.
+			x1 = x2 = e.X;
+			y1 = y2 = e.Y;
 		}
 
 		public override void mouseMove(MouseEventArgs e)
@@ -124,6 +127,7 @@ namespace eLearning
 
 		public override void reset()
 		{
+			annotation = new Annotation("Rechteck",this.pen);
 		}
 
 		public override void setPen(Pen pen)

@@ -172,6 +172,7 @@ namespace eLearning
 
 		public override void reset()
 		{
+			annotation = new Annotation("Textbox", this.pen);
 		}
 
 		public virtual Annotation setText(Graphics graphics, bool umranden, bool ausfuellen)

@@ -129,6 +129,7 @@ namespace eLearning
 
 		public override void reset()
 		{
+			annotation = new Annotation("Textmarker", this.pen);
 		}
 
 		public override void setPen(Pen pen)

@@ -26,8 +26,8 @@ public class ToolZeichnen : eLearning.Tool {
     public ToolZeichnen(WebPresenter form, System.Drawing.Pen pen) {
         this.pen = pen;
         this.form = form;
-        // Both straightening flags start from the same form setting; mouseMove only ever clears
-        // them, never sets them again.
+        // Both straightening flags start from the same form setting, again at each press;
+        // mouseMove only ever clears them.
         this.glaettenX = form.glaetten();
         this.glaettenY = form.glaetten();
         this.toleranz = form.getToleranz();
@@ -44,6 +44,8 @@ public class ToolZeichnen : eLearning.Tool {
         form.setTempScreen(screenshot);
         startPunkt = new System.Drawing.Point(e.X, e.Y);
         startZeit = System.DateTime.Now;
+        glaettenX = form.glaetten();
+        glaettenY = form.glaetten();
         annotation.addPoint(startPunkt, startZeit);
     }
 

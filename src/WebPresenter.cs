@@ -362,7 +362,8 @@ namespace eLearning
 
 		private void buttonOptionen_Click(object sender, EventArgs e)
 		{
-			new DialogOptionen(dateiSchnittstelle, this).ShowDialog(this);
+			using (DialogOptionen dialog = new DialogOptionen(dateiSchnittstelle, this))
+				dialog.ShowDialog(this);
 		}
 
 		//================================================================================

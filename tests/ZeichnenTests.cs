@@ -81,6 +81,11 @@ namespace eLearning.Tests
 			Assert.Equal(new Point(300, 300), Gespeichert().getElementAt(0).getPointAt(0));
 			Assert.False(Weiss(Pixel(300, 350)));
 			Assert.True(Weiss(Pixel(350, 350)));
+
+			// a click without a move: both corners at the click
+			Ziehen(500, 200);
+			Assert.Equal(new Point(500, 200), Gespeichert().getElementAt(1).getPointAt(0));
+			Assert.Equal(new Point(500, 200), Gespeichert().getElementAt(1).getLastPoint());
 		}
 
 		[Theory]
