@@ -52,8 +52,7 @@ public class ToolZeichnen : eLearning.Tool {
     [JavaFlags(0x4)]
     public override void mouseMove(System.Windows.Forms.MouseEventArgs e) {
 
-        ToolZeichnen _this = this;
-        _this.glaetten(new System.Drawing.Point(e.X, e.Y));
+        glaetten(new System.Drawing.Point(e.X, e.Y));
         graphics.DrawLine(pen, annotation.getLastPoint(), new System.Drawing.Point(e.X, e.Y));
         annotation.addPoint(e.X, e.Y, System.DateTime.Now);
     }

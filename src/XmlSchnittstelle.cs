@@ -76,7 +76,6 @@ namespace eLearning {
         [JavaFlags(0x4)]
         public virtual void setMedia(Vector picture, Vector time, string audio, string url,
             Vector frames) {
-            XmlSchnittstelle _this = this;
             XmlElement pic = doc.CreateElement("picture");
             XmlElement shot = doc.CreateElement("snapshot");
             XmlElement link = doc.CreateElement("link");
@@ -93,11 +92,10 @@ namespace eLearning {
             // Duration is the gap between the first and last time, both measured as time of day in
             // milliseconds.
             sheet.SetAttribute("duration", new java.lang.StringBuffer().append("").append(
-                    _this.convertToMillis(bis) - _this.convertToMillis(von)).ToString());
+                    convertToMillis(bis) - convertToMillis(von)).ToString());
             sheet.SetAttribute("canvaswidth", canvaswidth);
             sheet.SetAttribute("canvasheight", canvasheight);
             String screen = (String)picture.firstElement();
-            String sound = audio;
             String snap = (String)picture.lastElement();
             pic.SetAttribute("filename", StringImpl.substring(screen,
                     StringImpl.lastIndexOf(screen, "\\") + 1,
@@ -119,9 +117,9 @@ namespace eLearning {
             firstTime = (DateTime)time.elementAt(0);
             media.AppendChild(pic);
             // An audio element is written only when the path has text after its last backslash.
-            if (StringImpl.length(StringImpl.substring(sound, StringImpl.lastIndexOf(sound, "\\") + 1, StringImpl.length(sound))) > 0) {
+            if (StringImpl.length(StringImpl.substring(audio, StringImpl.lastIndexOf(audio, "\\") + 1, StringImpl.length(audio))) > 0) {
                 XmlElement audioXML = doc.CreateElement("audio");
-                audioXML.SetAttribute("filename", StringImpl.substring(sound, StringImpl.lastIndexOf(sound, "\\") + 1, StringImpl.length(sound)));
+                audioXML.SetAttribute("filename", StringImpl.substring(audio, StringImpl.lastIndexOf(audio, "\\") + 1, StringImpl.length(audio)));
                 media.AppendChild(audioXML);
             }
             media.AppendChild(shot);
@@ -132,7 +130,6 @@ namespace eLearning {
 
         [JavaFlags(0x4)]
         public virtual void setAnnotationen(Annotationen anno1, Annotationen anno2) {
-            XmlSchnittstelle _this = this;
             // Merges the two lists by start time into one annotation element on the last slide;
             // both lists must already be sorted by start time.
             if (anno1.getSize() > 0 || anno2.getSize() > 0) {
@@ -144,23 +141,23 @@ namespace eLearning {
                     ZeitPunkt z1 = (ZeitPunkt)anno1.getElementAt(pointerPos).getZeitPunkte().firstElement();
                     ZeitPunkt z2 = (ZeitPunkt)anno2.getElementAt(highlightPos).getZeitPunkte().firstElement();
                     // On equal start times the second list goes first.
-                    if (_this.convertToMillis(z1.getTime()) < _this.convertToMillis(z2.getTime())) {
-                        _this.writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
+                    if (convertToMillis(z1.getTime()) < convertToMillis(z2.getTime())) {
+                        writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
                         pointerPos = pointerPos + 1;
                     }
                     else {
-                        _this.writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
+                        writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
                         highlightPos = highlightPos + 1;
                     }
                 }
                 if (pointerPos < anno1.getSize()) {
                     for (; pointerPos < anno1.getSize(); pointerPos = pointerPos + 1) {
-                        _this.writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
+                        writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
                     }
                 }
                 else if (highlightPos < anno2.getSize()) {
                     for (; highlightPos < anno2.getSize(); highlightPos = highlightPos + 1) {
-                        _this.writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
+                        writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
                     }
                 }
                 node.AppendChild(annotation);
@@ -177,20 +174,19 @@ namespace eLearning {
 
         private void writeAnnotation(eLearning.Annotation annotation,
                 XmlElement anno) {
-            XmlSchnittstelle _this = this;
             // Types are compared by reference, so they only match the same interned string
             // literals.
             if ((Object)annotation.getType() == (Object)"Laserpointer") {
                 XmlElement laserpointer = doc.CreateElement("laserpointer");
-                long time = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
-                long reftime = _this.convertToMillis(firstTime);
+                long time = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
+                long reftime = convertToMillis(firstTime);
                 laserpointer.SetAttribute("timestamp", new java.lang.StringBuffer().append("").append(
                         time - reftime).ToString());
                 laserpointer.SetAttribute("color", "#ff0000");
                 {
                     long time2;
                     for (int i = 0; i < annotation.getSize(); i++) {
-                        time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(i)).getTime());
+                        time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(i)).getTime());
                         XmlElement location = doc.CreateElement("location");
                         // Each location offset is relative to the first point of this annotation,
                         // not to the slide.
@@ -209,9 +205,9 @@ namespace eLearning {
                 int mx;
                 XmlElement mQuad = doc.CreateElement("rectangle");
                 int col = annotation.getPen().Color.ToArgb();
-                long time = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
-                long reftime = _this.convertToMillis(firstTime);
-                long time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
+                long time = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
+                long reftime = convertToMillis(firstTime);
+                long time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
                 mQuad.SetAttribute("timestamp", new java.lang.StringBuffer().append("").append(
                         time - reftime).ToString());
                 mQuad.SetAttribute("duration", new java.lang.StringBuffer().append("").append(
@@ -224,10 +220,10 @@ namespace eLearning {
                         ((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getX()).ToString());
                 mQuad.SetAttribute("offsety", new java.lang.StringBuffer().append("").append(
                         ((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getY()).ToString());
-                mQuad.SetAttribute("color", _this.convertToHexColor(col));
-                mQuad.SetAttribute("transparency", _this.getTransparency(col));
+                mQuad.SetAttribute("color", convertToHexColor(col));
+                mQuad.SetAttribute("transparency", getTransparency(col));
                 for (mx = 0; mx < annotation.getSize(); mx++) {
-                    time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(mx)).getTime());
+                    time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(mx)).getTime());
                     XmlElement span = doc.CreateElement("span");
                     span.SetAttribute("offset", new java.lang.StringBuffer().append("").append(
                             time2 - time).ToString());
@@ -243,9 +239,9 @@ namespace eLearning {
                 int tx;
                 XmlElement tBox = doc.CreateElement("text");
                 int col = annotation.getPen().Color.ToArgb();
-                long time = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
-                long reftime = _this.convertToMillis(firstTime);
-                long time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
+                long time = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
+                long reftime = convertToMillis(firstTime);
+                long time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
                 String fontstyle = "normal";
                 String fontname = "";
                 String type = "";
@@ -280,8 +276,8 @@ namespace eLearning {
                 // The font size is rounded to a whole number, e.g. 10.5 becomes 11.
                 tBox.SetAttribute("fontsize", new java.lang.StringBuffer().append("").append(
                         java.lang.Math.round(java.lang.Float.valueOf(fontsize).floatValue())).ToString());
-                tBox.SetAttribute("color", _this.convertToHexColor(col));
-                tBox.SetAttribute("textcolor", _this.convertToHexColor(annotation.getBrush().Color.ToArgb()));
+                tBox.SetAttribute("color", convertToHexColor(col));
+                tBox.SetAttribute("textcolor", convertToHexColor(annotation.getBrush().Color.ToArgb()));
                 tBox.SetAttribute("x", new java.lang.StringBuffer().append("").append(
                         ((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getX()).ToString());
                 tBox.SetAttribute("y", new java.lang.StringBuffer().append("").append(
@@ -296,7 +292,7 @@ namespace eLearning {
                         ((ZeitPunkt)annotation.getZeitPunkte().elementAt(1)).getX()).ToString());
                 tBox.SetAttribute("height", new java.lang.StringBuffer().append("").append(
                         ((ZeitPunkt)annotation.getZeitPunkte().elementAt(1)).getY()).ToString());
-                tBox.SetAttribute("transparency", _this.getTransparency(col));
+                tBox.SetAttribute("transparency", getTransparency(col));
                 for (tx = 0; tx < annotation.getLines().Length; tx++) {
                     XmlElement line = doc.CreateElement("line");
                     XmlNode content = doc.CreateTextNode(annotation.getLines()[tx]);
@@ -309,16 +305,16 @@ namespace eLearning {
                 int line;
                 XmlElement freehand = doc.CreateElement("freehand");
                 int col = annotation.getPen().Color.ToArgb();
-                long time = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
-                long reftime = _this.convertToMillis(firstTime);
-                long time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
+                long time = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
+                long reftime = convertToMillis(firstTime);
+                long time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().lastElement()).getTime());
                 freehand.SetAttribute("timestamp", new java.lang.StringBuffer().append("").append(
                         time - reftime).ToString());
-                freehand.SetAttribute("color", _this.convertToHexColor(col));
-                freehand.SetAttribute("transparency", _this.getTransparency(col));
+                freehand.SetAttribute("color", convertToHexColor(col));
+                freehand.SetAttribute("transparency", getTransparency(col));
                 freehand.SetAttribute("diameter", new java.lang.StringBuffer().append("").append(Utilities.floatToInt(annotation.getPen().Width)).ToString());
                 for (line = 0; line < annotation.getSize(); line++) {
-                    time2 = _this.convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(line)).getTime());
+                    time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(line)).getTime());
                     XmlElement location = doc.CreateElement("location");
                     location.SetAttribute("offset", new java.lang.StringBuffer().append("").append(
                             time2 - time).ToString());
