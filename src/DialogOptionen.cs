@@ -835,7 +835,7 @@ namespace eLearning
 			// the most transparent. The constructor reverses this with alpha/50-1, e.g. 153/50-1 =
 			// 2, so the two formulas must change together.
 			int transparenz=((this.comboBoxZeichnenTransparenz.SelectedIndex+1)*255)/5;
-			return new Pen(Color.FromArgb(transparenz,colorDialog1.Color),(float)decimal.ToInt32(this.numericDickeZeichnen.Value));
+			return new Pen(Color.FromArgb(transparenz,colorDialog1.Color),decimal.ToInt32(this.numericDickeZeichnen.Value));
 		}
 
 
@@ -848,7 +848,7 @@ namespace eLearning
 		{					
 			this.graphicsZeichnen.Clear(Color.White);			
 			// A horizontal line across the panel centre, with a 15-pixel margin at each end.
-			graphicsZeichnen.DrawLine(penZeichnen,15,java.lang.Math.round((float)(this.panelZeichnen.Height/2)),this.panelZeichnen.Width-15,java.lang.Math.round((float)(this.panelZeichnen.Height/2)));
+			graphicsZeichnen.DrawLine(penZeichnen,15,java.lang.Math.round(this.panelZeichnen.Height/2),this.panelZeichnen.Width-15,java.lang.Math.round(this.panelZeichnen.Height/2));
 		}
 
 		private void buttonZeichnen_Click(System.Object sender, System.EventArgs e)
@@ -941,7 +941,7 @@ namespace eLearning
 		public virtual System.Drawing.Pen getPenTextBox()
 		{
 			int transparenz=((this.comboBoxTextboxTransparenz.SelectedIndex+1)*255)/5;
-			return new Pen(Color.FromArgb(transparenz,colorDialog3.Color), (float)decimal.ToInt32(this.numericDickeTextBox.Value));		
+			return new Pen(Color.FromArgb(transparenz,colorDialog3.Color), decimal.ToInt32(this.numericDickeTextBox.Value));		
 		} //method getPenTextBox
 
 
@@ -965,21 +965,21 @@ namespace eLearning
 			this.graphicsTextBox.Clear(Color.White);
 			
 			//Sprechblase berechnen
-			graphicsTextBox.DrawLine(penTextBox,115, (float)(this.panelTextBox.Height-15), 200, 2*size.Height+this.panelTextBox.Height-100+penTextBox.Width);
+			graphicsTextBox.DrawLine(penTextBox,115, this.panelTextBox.Height-15, 200, 2*size.Height+this.panelTextBox.Height-100+penTextBox.Width);
 			
 			// With panel height 128 the box starts at y = 28, x = 200. Its width is text width +
 			// 10 + pen width and its height is 2 line heights + pen width.
 			if (textBoxRahmen == true)
 			{
 				//umrandung
-				graphicsTextBox.DrawRectangle(penTextBox, 200, (float) this.panelTextBox.Height-100, 10+size.Width+penTextBox.Width, 2*size.Height+penTextBox.Width);
+				graphicsTextBox.DrawRectangle(penTextBox, 200, this.panelTextBox.Height-100, 10+size.Width+penTextBox.Width, 2*size.Height+penTextBox.Width);
 			} //if textBoxRahmen==true
 			
 			if (textBoxFill)
 			{
 				// The fill uses the same semi-transparent pen colour and is drawn after the
 				// border, so it covers the inner half of the border line.
-				graphicsTextBox.FillRectangle(penTextBox.Brush, 200, (float)this.panelTextBox.Height-100,10+size.Width+penTextBox.Width, 2*size.Height+penTextBox.Width);
+				graphicsTextBox.FillRectangle(penTextBox.Brush, 200, this.panelTextBox.Height-100,10+size.Width+penTextBox.Width, 2*size.Height+penTextBox.Width);
 			}
 
 

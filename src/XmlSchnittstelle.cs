@@ -142,22 +142,22 @@ namespace eLearning {
                     ZeitPunkt z2 = (ZeitPunkt)anno2.getElementAt(highlightPos).getZeitPunkte().firstElement();
                     // On equal start times the second list goes first.
                     if (convertToMillis(z1.getTime()) < convertToMillis(z2.getTime())) {
-                        writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
+                        writeAnnotation(anno1.getElementAt(pointerPos), annotation);
                         pointerPos = pointerPos + 1;
                     }
                     else {
-                        writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
+                        writeAnnotation(anno2.getElementAt(highlightPos), annotation);
                         highlightPos = highlightPos + 1;
                     }
                 }
                 if (pointerPos < anno1.getSize()) {
                     for (; pointerPos < anno1.getSize(); pointerPos = pointerPos + 1) {
-                        writeAnnotation((eLearning.Annotation)anno1.getElementAt(pointerPos), annotation);
+                        writeAnnotation(anno1.getElementAt(pointerPos), annotation);
                     }
                 }
                 else if (highlightPos < anno2.getSize()) {
                     for (; highlightPos < anno2.getSize(); highlightPos = highlightPos + 1) {
-                        writeAnnotation((eLearning.Annotation)anno2.getElementAt(highlightPos), annotation);
+                        writeAnnotation(anno2.getElementAt(highlightPos), annotation);
                     }
                 }
                 node.AppendChild(annotation);
