@@ -441,7 +441,7 @@ namespace eLearning
 			this.numericDickeZeichnen.Size = new System.Drawing.Size(48, 20);
 			this.numericDickeZeichnen.TabIndex = 9;
 			this.numericDickeZeichnen.Value = new decimal(new int[] {3, 0, 0, 0});
-			this.numericDickeZeichnen.ValueChanged += new System.EventHandler(this.numericUpDownZeichnen1_ValueChanged);
+			this.numericDickeZeichnen.ValueChanged += new System.EventHandler(this.numericDickeZeichnen_ValueChanged);
 			// 
 			// labelZeichnen2
 			// 
@@ -683,7 +683,7 @@ namespace eLearning
 			this.checkBoxAusfuellen.Size = new System.Drawing.Size(144, 24);
 			this.checkBoxAusfuellen.TabIndex = 19;
 			this.checkBoxAusfuellen.Text = "Sprechblase ausfüllen";
-			this.checkBoxAusfuellen.CheckedChanged += new System.EventHandler(this.checkBoxTextBox2_CheckedChanged);
+			this.checkBoxAusfuellen.CheckedChanged += new System.EventHandler(this.checkBoxAusfuellen_CheckedChanged);
 			// 
 			// numericDickeTextBox
 			// 
@@ -694,7 +694,7 @@ namespace eLearning
 			this.numericDickeTextBox.Size = new System.Drawing.Size(48, 20);
 			this.numericDickeTextBox.TabIndex = 17;
 			this.numericDickeTextBox.Value = new decimal(new int[] {3, 0, 0, 0});
-			this.numericDickeTextBox.ValueChanged += new System.EventHandler(this.numericUpDownTextBox_ValueChanged);
+			this.numericDickeTextBox.ValueChanged += new System.EventHandler(this.numericDickeTextBox_ValueChanged);
 			// 
 			// labelTextBox2
 			// 
@@ -746,7 +746,7 @@ namespace eLearning
 			this.checkBoxUmranden.Size = new System.Drawing.Size(160, 24);
 			this.checkBoxUmranden.TabIndex = 18;
 			this.checkBoxUmranden.Text = "Sprechblase umranden";
-			this.checkBoxUmranden.CheckedChanged += new System.EventHandler(this.checkBoxTextBox1_CheckedChanged);
+			this.checkBoxUmranden.CheckedChanged += new System.EventHandler(this.checkBoxUmranden_CheckedChanged);
 			// 
 			// colorDialog1
 			// 
@@ -872,12 +872,12 @@ namespace eLearning
 		} //method trackBarZeichnen_Scroll
 
 
-		private void numericUpDownZeichnen1_ValueChanged(System.Object sender, System.EventArgs e)
+		private void numericDickeZeichnen_ValueChanged(System.Object sender, System.EventArgs e)
 		{				
 			this.set_isDirty(true);
 			this.penZeichnen = this.getPenZeichnen();	
 			this.vorschauZeichnen();
-		} //method numericUpDownZeichnen1_ValueChanged
+		} //method numericDickeZeichnen_ValueChanged
 
 
 		/// <summary>
@@ -1013,20 +1013,20 @@ namespace eLearning
 		/// <summary>
 		/// Copies the checkbox into the field read by vorschauTextBox.
 		/// </summary>
-		private void checkBoxTextBox1_CheckedChanged(System.Object sender, System.EventArgs e)
+		private void checkBoxUmranden_CheckedChanged(System.Object sender, System.EventArgs e)
 		{		
 			textBoxRahmen = checkBoxUmranden.Checked;		
 			this.set_isDirty(true);	
 			this.vorschauTextBox();		
-		} //method checkBoxTextBox1_CheckedChanged
+		} //method checkBoxUmranden_CheckedChanged
 
 
-		private void checkBoxTextBox2_CheckedChanged(System.Object sender, System.EventArgs e)
+		private void checkBoxAusfuellen_CheckedChanged(System.Object sender, System.EventArgs e)
 		{			
 			textBoxFill = checkBoxAusfuellen.Checked;				
 			this.set_isDirty(true);	
 			this.vorschauTextBox();		
-		} //method checkBoxTextBox2_CheckedChanged
+		} //method checkBoxAusfuellen_CheckedChanged
 
 
 		private void buttonTextBox1_Click(System.Object sender, System.EventArgs e)
@@ -1041,7 +1041,7 @@ namespace eLearning
 		} //method buttonTextBox1_Click
 
 
-		private void numericUpDownTextBox_ValueChanged(System.Object sender, System.EventArgs e)
+		private void numericDickeTextBox_ValueChanged(System.Object sender, System.EventArgs e)
 		{		
 			this.set_isDirty(true);
 			this.penTextBox = this.getPenTextBox();
