@@ -14,7 +14,7 @@ namespace eLearning
 					
 					private Device dev;
 					private int sampleRate, channels, bitsPerSample, bytesPerSample, bytesPerSec, dataLength, headerLength;
-					private Capture c;
+					private Capture capture;
 					private CaptureBufferDescription cpd;
 					private WaveFormat fmt;
 					private CaptureBuffer cb;
@@ -37,7 +37,7 @@ namespace eLearning
 							buffersize = bytesPerSec * 600;
 							try
 							{
-									c = new Capture();
+									capture = new Capture();
 									fmt = new WaveFormat();
 									fmt.FormatTag = WaveFormatTag.Pcm;
 									fmt.SamplesPerSecond = sampleRate;
@@ -48,7 +48,7 @@ namespace eLearning
 									cpd = new CaptureBufferDescription();
 									cpd.Format = fmt;
 									cpd.BufferBytes = buffersize;
-									cb = new CaptureBuffer(cpd, c);
+									cb = new CaptureBuffer(cpd, capture);
 							}
 							catch (System.Exception)
 							{

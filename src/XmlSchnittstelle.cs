@@ -129,35 +129,35 @@ namespace eLearning {
         }
 
         [JavaFlags(0x4)]
-        public virtual void setAnnotationen(Annotationen anno1, Annotationen anno2) {
+        public virtual void setAnnotationen(Annotationen laserAnnotationen, Annotationen annotationen) {
             // Merges the two lists by start time into one annotation element on the last slide;
             // both lists must already be sorted by start time.
-            if (anno1.getSize() > 0 || anno2.getSize() > 0) {
+            if (laserAnnotationen.getSize() > 0 || annotationen.getSize() > 0) {
                 int size = doc.GetElementsByTagName("slide").Count;
                 XmlElement node = (XmlElement)doc.GetElementsByTagName("slide")[size - 1];
                 XmlElement annotation = doc.CreateElement("annotation");
                 int pointerPos = 0, highlightPos = 0;
-                while (pointerPos < anno1.getSize() && highlightPos < anno2.getSize()) {
-                    ZeitPunkt z1 = (ZeitPunkt)anno1.getElementAt(pointerPos).getZeitPunkte().firstElement();
-                    ZeitPunkt z2 = (ZeitPunkt)anno2.getElementAt(highlightPos).getZeitPunkte().firstElement();
+                while (pointerPos < laserAnnotationen.getSize() && highlightPos < annotationen.getSize()) {
+                    ZeitPunkt z1 = (ZeitPunkt)laserAnnotationen.getElementAt(pointerPos).getZeitPunkte().firstElement();
+                    ZeitPunkt z2 = (ZeitPunkt)annotationen.getElementAt(highlightPos).getZeitPunkte().firstElement();
                     // On equal start times the second list goes first.
                     if (convertToMillis(z1.getTime()) < convertToMillis(z2.getTime())) {
-                        writeAnnotation(anno1.getElementAt(pointerPos), annotation);
+                        writeAnnotation(laserAnnotationen.getElementAt(pointerPos), annotation);
                         pointerPos = pointerPos + 1;
                     }
                     else {
-                        writeAnnotation(anno2.getElementAt(highlightPos), annotation);
+                        writeAnnotation(annotationen.getElementAt(highlightPos), annotation);
                         highlightPos = highlightPos + 1;
                     }
                 }
-                if (pointerPos < anno1.getSize()) {
-                    for (; pointerPos < anno1.getSize(); pointerPos = pointerPos + 1) {
-                        writeAnnotation(anno1.getElementAt(pointerPos), annotation);
+                if (pointerPos < laserAnnotationen.getSize()) {
+                    for (; pointerPos < laserAnnotationen.getSize(); pointerPos = pointerPos + 1) {
+                        writeAnnotation(laserAnnotationen.getElementAt(pointerPos), annotation);
                     }
                 }
-                else if (highlightPos < anno2.getSize()) {
-                    for (; highlightPos < anno2.getSize(); highlightPos = highlightPos + 1) {
-                        writeAnnotation(anno2.getElementAt(highlightPos), annotation);
+                else if (highlightPos < annotationen.getSize()) {
+                    for (; highlightPos < annotationen.getSize(); highlightPos = highlightPos + 1) {
+                        writeAnnotation(annotationen.getElementAt(highlightPos), annotation);
                     }
                 }
                 node.AppendChild(annotation);
@@ -302,7 +302,7 @@ namespace eLearning {
                 anno.AppendChild(tBox);
             }
             else if ((Object)annotation.getType() == (Object)"Linie") {
-                int line;
+                int lx;
                 XmlElement freehand = doc.CreateElement("freehand");
                 int col = annotation.getPen().Color.ToArgb();
                 long time = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().firstElement()).getTime());
@@ -313,15 +313,15 @@ namespace eLearning {
                 freehand.SetAttribute("color", convertToHexColor(col));
                 freehand.SetAttribute("transparency", getTransparency(col));
                 freehand.SetAttribute("diameter", new java.lang.StringBuffer().append("").append(Utilities.floatToInt(annotation.getPen().Width)).ToString());
-                for (line = 0; line < annotation.getSize(); line++) {
-                    time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(line)).getTime());
+                for (lx = 0; lx < annotation.getSize(); lx++) {
+                    time2 = convertToMillis(((ZeitPunkt)annotation.getZeitPunkte().elementAt(lx)).getTime());
                     XmlElement location = doc.CreateElement("location");
                     location.SetAttribute("offset", new java.lang.StringBuffer().append("").append(
                             time2 - time).ToString());
                     location.SetAttribute("x", new java.lang.StringBuffer().append("").append(
-                            ((ZeitPunkt)annotation.getZeitPunkte().elementAt(line)).getX()).ToString());
+                            ((ZeitPunkt)annotation.getZeitPunkte().elementAt(lx)).getX()).ToString());
                     location.SetAttribute("y", new java.lang.StringBuffer().append("").append(
-                            ((ZeitPunkt)annotation.getZeitPunkte().elementAt(line)).getY()).ToString());
+                            ((ZeitPunkt)annotation.getZeitPunkte().elementAt(lx)).getY()).ToString());
                     freehand.AppendChild(location.Clone());
                 }
                 anno.AppendChild(freehand);
