@@ -88,7 +88,7 @@ namespace eLearning
 									writer.Write(headerLength - 8 + dataLength);
 									writer.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
 									writer.Write(16);
-									writer.Write((short)1);
+									writer.Write((short)WaveFormatTag.Pcm);
 									writer.Write((short)channels);
 									writer.Write(sampleRate);
 									writer.Write(bytesPerSec);
